@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class MenuGrows : MonoBehaviour
+{
+
+	float[] defaultPositions;
+	float[] rnd;
+	float[] speeds;
+
+	// Use this for initialization
+	void Start ()
+	{
+
+		defaultPositions = new float[transform.childCount];
+		rnd = new float[transform.childCount];
+		speeds = new float[transform.childCount];
+
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			defaultPositions[i] = transform.GetChild(i).position.y;
+			// Amplitude is a random value between minus half the child's height and zero.
+			rnd[i] = Random.Range(-1 * transform.GetChild(i).localScale.y / 2, 0f);
+			// The int overload excludes the maximum, so speeds are whole numbers 1 to 9.
+			speeds[i] = Random.Range(1, 10);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			Vector3 pos = transform.GetChild(i).position;
+			// Replaces y outright instead of adding to defaultPositions, so each child oscillates
+			// around world zero.
+			pos.y = Mathf.PingPong(Time.timeSinceLevelLoad * speeds[i], rnd[i]);
+			transform.GetChild(i).position = pos;
+		}
+	
+	
+	}
+
+
+}

@@ -28,6 +28,8 @@ public class BonusSpawner : MonoBehaviour {
         // With new movement the player drifts sideways, so the player's x is added.
         if(Player.usingNewMovement)
             primitive.transform.position += new Vector3(Player.Instance.transform.position.x,0,0);
+        else
+            Player.Instance.movingObjs.Add(primitive);
 
         Bonus bon = primitive.AddComponent<Bonus>();
         // The int overload excludes its maximum, so every enum value is equally likely.

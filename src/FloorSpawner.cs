@@ -33,7 +33,7 @@ public class FloorSpawner : MonoBehaviour {
 
 
         if(Mathf.Abs(Player.Instance.transform.position.x) > distanceX){
-            distanceZ += 250;
+            distanceX += 250;
             if(currentPlane)
                 Destroy(currentPlane.gameObject);
             

@@ -41,7 +41,7 @@ public static class Scenes {
             bar.parent = bars.transform;
         }
 
-        var rotator = Cube(0, 3, 0).gameObject.AddComponent<Rotator>();
+        var rotator = Cube(2, 3, 0).gameObject.AddComponent<Rotator>();
         rotator.around = cutScene.center;
         rotator.axis = Vector3.up;
         rotator.speed = 2f;

@@ -168,7 +168,7 @@ public class GameTests : SceneTest {
         var output = Output(() => player = Die());
         Assert.Contains("Analytics timing: category=Game session", output);
         Assert.Contains("Analytics event: category=Game session action=Died label=Progress value=" + (long)player.Distance.y, output);
-        PlayerPrefs.path = PlayerPrefs.path;
+        PlayerPrefs.path = PlayerPrefs.path; // reads the saved file again
         Assert.Equal(player.Distance.y, GM.MaxDistance);
         Assert.Equal(0.5f, Time.timeScale);
         Assert.Equal("Max distance: " + player.Distance.y + "m\nCurrent distance: " + player.Distance.y + "m", player.gameOverText.text);

@@ -9,8 +9,6 @@ namespace GoogleMobileAds
         private readonly IAdListener listener;
         private string adUnitId;
 
-        public bool Shown { get; private set; }
-
         public BannerClient(IAdListener listener)
         {
             this.listener = listener;
@@ -30,11 +28,14 @@ namespace GoogleMobileAds
             }
         }
 
-        public void ShowBannerView() { if (Created()) Shown = true; }
+        public void ShowBannerView() { Created(); }
 
-        public void HideBannerView() { if (Created()) Shown = false; }
+        public void HideBannerView() { Created(); }
 
-        public void DestroyBannerView() { if (Created()) adUnitId = null; Shown = false; }
+        public void DestroyBannerView()
+        {
+            if (Created()) adUnitId = null;
+        }
 
         private bool Created()
         {

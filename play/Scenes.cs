@@ -36,7 +36,7 @@ public static class Scenes {
 
         var bars = new GameObject("Bars").AddComponent<MenuGrows>();
         for (int i = 0; i < 4; i++) {
-            var bar = Cube(i * 2 - 3, 0, 10);
+            var bar = Cube(i * 2 - 3, 2, 10);
             bar.localScale = new Vector3(1, 4, 1);
             bar.parent = bars.transform;
         }

@@ -41,7 +41,7 @@ public class BuildingSpawner : MonoBehaviour {
             // Uniform scale plus extra height. For example, scale 4 and height 6 give (4, 10, 4).
             build.transform.localScale = Vector3.one * Random.Range(minScale,maxScale) + Vector3.up * Random.Range(minHeight,maxHeight) ;
             // distanceMod pulls the building back toward the player; 0 places it at the far edge.
-            build.transform.position = new Vector3(Random.Range(-range,range), transform.localScale.y/2 , distance -  distanceMod + Player.Instance.transform.position.z);
+            build.transform.position = new Vector3(Random.Range(-range,range), build.transform.localScale.y/2 , distance -  distanceMod + Player.Instance.transform.position.z);
 
             if(Player.usingNewMovement)
                 build.transform.position += new Vector3(Player.Instance.transform.position.x,0,0);

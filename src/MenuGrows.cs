@@ -31,9 +31,8 @@ public class MenuGrows : MonoBehaviour
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			Vector3 pos = transform.GetChild(i).position;
-			// Replaces y outright instead of adding to defaultPositions, so each child oscillates
-			// around world zero.
-			pos.y = Mathf.PingPong(Time.timeSinceLevelLoad * speeds[i], rnd[i]);
+			// Sinks each child from its start height by up to its amplitude and back.
+			pos.y = defaultPositions[i] - Mathf.PingPong(Time.timeSinceLevelLoad * speeds[i], -rnd[i]);
 			transform.GetChild(i).position = pos;
 		}
 	

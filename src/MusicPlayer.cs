@@ -11,10 +11,9 @@ public class MusicPlayer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		// Duplicates only destroy this component, not their GameObject, which is still kept across
-		// loads.
+		// A duplicate destroys its whole GameObject, so only the first music keeps playing across loads.
 		if (!Instance) Instance = this;
-		else Destroy(this);
+		else Destroy(gameObject);
 
 		DontDestroyOnLoad(gameObject);		
 	}

@@ -127,7 +127,7 @@ public class Player : MonoBehaviour {
 
         if(build){
             health-=1;
-            if(health<=0)
+            if(health<=0 && gameActive)
                 GameOver();
         }
         else if(bon){
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour {
         float length = 30;
 
         while(rot < 360){
-            rot = Mathf.Lerp(0,360,360/length * Time.deltaTime);
+            rot += Mathf.Lerp(0,360,360/length * Time.deltaTime);
             transform.Rotate( transform.forward * rot * 360/length * Time.deltaTime);
             yield return null;
         }

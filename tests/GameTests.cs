@@ -101,6 +101,7 @@ public class GameTests : SceneTest {
         Play(200);
         Assert.Equal(pool, Find<BuildingSpawner>().buildings);
         Assert.All(pool, building => Assert.True(building.transform.position.z > 40f));
+        Assert.All(pool, building => Assert.Equal(building.transform.localScale.y / 2, building.transform.position.y));
     }
 
     [Fact]

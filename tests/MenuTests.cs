@@ -68,6 +68,8 @@ public class MenuTests : SceneTest {
         Assert.NotEqual(start, cube.position);
         Assert.Equal(radius, (cube.position - cutScene.center.position).magnitude, 3);
         Assert.NotEqual(heights, Enumerable.Range(0, bars.childCount).Select(i => bars.GetChild(i).position.y));
+        // Each bar bobs down from where it stands by at most half its height of 4.
+        Assert.All(Enumerable.Range(0, bars.childCount), i => Assert.InRange(bars.GetChild(i).position.y, heights[i] - 2, heights[i]));
         Assert.NotEqual(orbitStart, rotator.transform.position);
         Assert.NotEqual(0f, Find<Tween>().transform.rotation.z);
 
@@ -89,6 +91,7 @@ public class MenuTests : SceneTest {
         Engine.Load(0);
         Play(1);
         Assert.Equal(new[] { music }, Object.FindObjectsOfType<MusicPlayer>());
+        Assert.Single(Object.FindObjectsOfType<AudioSource>());
     }
 
     [Fact]

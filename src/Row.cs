@@ -46,7 +46,7 @@ public class Row {
 		return new string(
 			str.ToCharArray(),
 			count,
-			str.Length - (count - 0));
+			str.Length - count);
 	}	
 	
 	/// <summary>

@@ -48,7 +48,7 @@ public class BuildingSpawner : MonoBehaviour {
 
             build.transform.rotation = Quaternion.Euler(0,Random.Range(minRotation, maxRotation),0);
 
-            build.transform.renderer.material = mat;
+            build.renderer.material = mat;
 
             // Stays in use until it falls behind the player.
             build.available = false;

@@ -85,7 +85,7 @@ public class Player : MonoBehaviour {
 
         for(int i = 0; i < spawner.buildings.Count; i ++){
             Transform build = spawner.buildings[i].transform;
-            Vector3 vect = build.transform.position;
+            Vector3 vect = build.position;
             vect.x-=value;
             vect.z-= Speed;
             build.rigidbody.MovePosition(vect );
@@ -98,7 +98,7 @@ public class Player : MonoBehaviour {
         for(int i = 0; i < movingObjs.Count; i ++){
             if(movingObjs[i]){
                 Transform build = movingObjs[i].transform;
-                Vector3 vect = build.transform.position;
+                Vector3 vect = build.position;
                 vect.x-=value;
                 vect.z-= Speed;
                 build.rigidbody.MovePosition(vect );

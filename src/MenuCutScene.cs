@@ -19,7 +19,7 @@ public class MenuCutScene : MonoBehaviour {
 	void Update () {
 	
 		// Uses the shortest of the three arrays so mismatched lengths never index out of range.
-		size = Mathf.Min(new int[]{speeds.Length, cubes.Length, axises.Length});
+		size = Mathf.Min(speeds.Length, cubes.Length, axises.Length);
 	
 		for (int i = 0; i < size; i++)
 		{

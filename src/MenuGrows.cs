@@ -4,7 +4,7 @@ public class MenuGrows : MonoBehaviour
 {
 
 	float[] defaultPositions;
-	float[] rnd;
+	float[] amplitudes;
 	float[] speeds;
 
 	// Use this for initialization
@@ -12,14 +12,14 @@ public class MenuGrows : MonoBehaviour
 	{
 
 		defaultPositions = new float[transform.childCount];
-		rnd = new float[transform.childCount];
+		amplitudes = new float[transform.childCount];
 		speeds = new float[transform.childCount];
 
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			defaultPositions[i] = transform.GetChild(i).position.y;
 			// Amplitude is a random value between minus half the child's height and zero.
-			rnd[i] = Random.Range(-1 * transform.GetChild(i).localScale.y / 2, 0f);
+			amplitudes[i] = Random.Range(-transform.GetChild(i).localScale.y / 2, 0f);
 			// The int overload excludes the maximum, so speeds are whole numbers 1 to 9.
 			speeds[i] = Random.Range(1, 10);
 		}
@@ -32,7 +32,7 @@ public class MenuGrows : MonoBehaviour
 		{
 			Vector3 pos = transform.GetChild(i).position;
 			// Sinks each child from its start height by up to its amplitude and back.
-			pos.y = defaultPositions[i] - Mathf.PingPong(Time.timeSinceLevelLoad * speeds[i], -rnd[i]);
+			pos.y = defaultPositions[i] - Mathf.PingPong(Time.timeSinceLevelLoad * speeds[i], -amplitudes[i]);
 			transform.GetChild(i).position = pos;
 		}
 	
